@@ -1,0 +1,198 @@
+// Stand-in for Unity's scene objects: a plain in-memory scene, not the engine.
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+
+namespace UnityEngine
+{
+    public class Object
+    {
+        internal bool destroyed;
+
+        public virtual string name { get; set; }
+
+        public static void Destroy(Object o)
+        {
+            if (o is GameObject g)
+            {
+                foreach (GameObject child in GameObject.scene.Where(c => c.transform.parent == g.transform).ToList())
+                {
+                    Destroy(child);
+                }
+                GameObject.scene.Remove(g);
+                g.components.ForEach(c => c.destroyed = true);
+                g.destroyed = true;
+            }
+            else if (o is Component c)
+            {
+                c.gameObject.components.Remove(c);
+                c.destroyed = true;
+            }
+        }
+
+        public static implicit operator bool(Object o)
+        {
+            return (object)o != null && !o.destroyed;
+        }
+    }
+
+    public enum SendMessageOptions { RequireReceiver, DontRequireReceiver }
+
+    public sealed class GameObject : Object
+    {
+        internal static readonly List<GameObject> scene = new List<GameObject>();
+        internal readonly List<Component> components = new List<Component>();
+
+        public string tag;
+        public int layer;
+        public Transform transform { get; }
+
+        public GameObject(string name)
+        {
+            this.name = name;
+            transform = AddComponent<Transform>();
+            scene.Add(this);
+        }
+
+        public Renderer renderer { get { return GetComponent<Renderer>(); } }
+        public Light light { get { return GetComponent<Light>(); } }
+
+        public T AddComponent<T>() where T : Component, new()
+        {
+            T c = new T();
+            c.gameObject = this;
+            components.Add(c);
+            return c;
+        }
+
+        public T GetComponent<T>() where T : Component
+        {
+            return components.OfType<T>().FirstOrDefault();
+        }
+
+        public T[] GetComponentsInChildren<T>() where T : Component
+        {
+            return components.OfType<T>()
+                .Concat(scene.Where(c => c.transform.parent == transform).SelectMany(c => c.GetComponentsInChildren<T>()))
+                .ToArray();
+        }
+
+        public void SendMessage(string methodName, SendMessageOptions options)
+        {
+            Send(methodName, new object[0], options);
+        }
+
+        public void SendMessage(string methodName, object value)
+        {
+            Send(methodName, new[] { value }, SendMessageOptions.RequireReceiver);
+        }
+
+        void Send(string methodName, object[] args, SendMessageOptions options)
+        {
+            bool received = false;
+            foreach (MonoBehaviour b in components.OfType<MonoBehaviour>().ToList())
+            {
+                received |= b.Call(methodName, args);
+            }
+            if (!received && options == SendMessageOptions.RequireReceiver)
+            {
+                throw new System.MissingMethodException("SendMessage " + methodName + " has no receiver!");
+            }
+        }
+
+        public static GameObject[] FindGameObjectsWithTag(string tag)
+        {
+            return scene.Where(g => g.tag == tag).ToArray();
+        }
+    }
+
+    public class Component : Object
+    {
+        public GameObject gameObject { get; internal set; }
+        public Transform transform { get { return gameObject.transform; } }
+        public Rigidbody rigidbody { get { return GetComponent<Rigidbody>(); } }
+        public Collider collider { get { return GetComponent<Collider>(); } }
+
+        public override string name
+        {
+            get { return gameObject.name; }
+            set { gameObject.name = value; }
+        }
+
+        public T GetComponent<T>() where T : Component
+        {
+            return gameObject.GetComponent<T>();
+        }
+
+        public T[] GetComponentsInChildren<T>() where T : Component
+        {
+            return gameObject.GetComponentsInChildren<T>();
+        }
+
+        public void SendMessage(string methodName, SendMessageOptions options)
+        {
+            gameObject.SendMessage(methodName, options);
+        }
+    }
+
+    public class Behaviour : Component
+    {
+        public bool enabled = true;
+    }
+
+    public class MonoBehaviour : Behaviour
+    {
+        internal bool started;
+
+        // Calls the named method, public or private, with args when it takes them; false when there is none.
+        internal bool Call(string methodName, object[] args)
+        {
+            MethodInfo m = GetType().GetMethod(methodName, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
+            if (m == null)
+            {
+                return false;
+            }
+            m.Invoke(this, BindingFlags.DoNotWrapExceptions, null, m.GetParameters().Length == 0 ? null : args, null);
+            return true;
+        }
+    }
+
+    public class Transform : Component
+    {
+        Transform parentTransform;
+        Vector3 localPosition;
+        Quaternion localRotation = Quaternion.identity;
+
+        public Transform parent
+        {
+            get { return parentTransform; }
+            set
+            {
+                Vector3 p = position;
+                Quaternion r = rotation;
+                parentTransform = value;
+                position = p;
+                rotation = r;
+            }
+        }
+
+        public Vector3 position
+        {
+            get { return parent == null ? localPosition : parent.position + parent.rotation * localPosition; }
+            set { localPosition = parent == null ? value : Quaternion.Inverse(parent.rotation) * (value - parent.position); }
+        }
+
+        public Quaternion rotation
+        {
+            get { return parent == null ? localRotation : parent.rotation * localRotation; }
+            set { localRotation = parent == null ? value : Quaternion.Inverse(parent.rotation) * value; }
+        }
+
+        public Vector3 forward { get { return rotation * Vector3.forward; } }
+
+        public Vector3 TransformDirection(Vector3 direction)
+        {
+            return rotation * direction;
+        }
+    }
+}
