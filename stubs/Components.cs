@@ -29,10 +29,7 @@ namespace UnityEngine
         public string state;
         float transitionEnd;
 
-        public void Play(string stateName)
-        {
-            state = stateName;
-        }
+        public void Play(string stateName) => state = stateName;
 
         public void CrossFade(string stateName, float transitionDuration)
         {
@@ -40,10 +37,7 @@ namespace UnityEngine
             transitionEnd = Time.time + transitionDuration;
         }
 
-        public bool IsInTransition(int layerIndex)
-        {
-            return Time.time < transitionEnd;
-        }
+        public bool IsInTransition(int layerIndex) => Time.time < transitionEnd;
     }
 
     // Nothing integrates it: only MovePosition and MoveRotation move the object.
@@ -51,46 +45,34 @@ namespace UnityEngine
     {
         public Vector3 velocity;
 
-        public Vector3 position { get { return transform.position; } }
+        public Vector3 position => transform.position;
 
-        public void MovePosition(Vector3 position)
-        {
-            transform.position = position;
-        }
+        public void MovePosition(Vector3 position) => transform.position = position;
 
-        public void MoveRotation(Quaternion rotation)
-        {
-            transform.rotation = rotation;
-        }
+        public void MoveRotation(Quaternion rotation) => transform.rotation = rotation;
 
-        public void AddForce(Vector3 force)
-        {
-            velocity = velocity + force;
-        }
+        public void AddForce(Vector3 force) => velocity = velocity + force;
     }
 
     public class Collider : Component
     {
-        internal virtual Vector3 boxSize { get { return Vector3.zero; } }
+        internal virtual Vector3 boxSize => Vector3.zero;
 
-        public Bounds bounds { get { return new Bounds(transform.position, boxSize); } }
+        public Bounds bounds => new Bounds(transform.position, boxSize);
     }
 
     public class BoxCollider : Collider
     {
         public Vector3 size = new Vector3(1, 1, 1);
 
-        internal override Vector3 boxSize { get { return size; } }
+        internal override Vector3 boxSize => size;
     }
 
     public class AudioSource : Behaviour
     {
         public readonly List<AudioClip> played = new List<AudioClip>();
 
-        public void PlayOneShot(AudioClip clip)
-        {
-            played.Add(clip);
-        }
+        public void PlayOneShot(AudioClip clip) => played.Add(clip);
     }
 
     public class AudioClip : Object

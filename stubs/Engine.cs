@@ -15,25 +15,16 @@ namespace UnityEngine
         public static Vector3 mousePosition;
 
         // A KeyCode, a button name or a mouse button number: down for this frame.
-        public static void Press(object key)
-        {
-            pressed.Add(key);
-        }
+        public static void Press(object key) => pressed.Add(key);
 
-        public static void SetAxis(string axisName, float value)
-        {
-            axes[axisName] = value;
-        }
+        public static void SetAxis(string axisName, float value) => axes[axisName] = value;
 
-        internal static void EndFrame()
-        {
-            pressed.Clear();
-        }
+        internal static void EndFrame() => pressed.Clear();
 
-        public static bool GetMouseButtonDown(int button) { return pressed.Contains(button); }
-        public static bool GetKeyDown(KeyCode key) { return pressed.Contains(key); }
-        public static bool GetButtonDown(string buttonName) { return pressed.Contains(buttonName); }
-        public static float GetAxis(string axisName) { return axes.GetValueOrDefault(axisName); }
+        public static bool GetMouseButtonDown(int button) => pressed.Contains(button);
+        public static bool GetKeyDown(KeyCode key) => pressed.Contains(key);
+        public static bool GetButtonDown(string buttonName) => pressed.Contains(buttonName);
+        public static float GetAxis(string axisName) => axes.GetValueOrDefault(axisName);
     }
 
     public struct RaycastHit
@@ -45,10 +36,7 @@ namespace UnityEngine
     {
         const int IgnoreRaycastLayer = 2;
 
-        static IEnumerable<Collider> Colliders()
-        {
-            return GameObject.scene.Where(g => g.layer != IgnoreRaycastLayer).SelectMany(g => g.components.OfType<Collider>());
-        }
+        static IEnumerable<Collider> Colliders() => GameObject.scene.Where(g => g.layer != IgnoreRaycastLayer).SelectMany(g => g.components.OfType<Collider>());
 
         public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hit, float maxDistance)
         {
@@ -87,20 +75,14 @@ namespace UnityEngine
                     Get(c.bounds.max, axis) >= System.Math.Min(Get(start, axis), Get(end, axis)) - radius));
         }
 
-        static float Get(Vector3 v, int axis)
-        {
-            return axis == 0 ? v.x : axis == 1 ? v.y : v.z;
-        }
+        static float Get(Vector3 v, int axis) => axis == 0 ? v.x : axis == 1 ? v.y : v.z;
     }
 
     public static class GUI
     {
         public static Color color;
 
-        public static bool Button(Rect position, Texture image)
-        {
-            return Input.GetMouseButtonDown(0) && position.Contains(new Vector3(Input.mousePosition.x, Screen.height - Input.mousePosition.y, 0));
-        }
+        public static bool Button(Rect position, Texture image) => Input.GetMouseButtonDown(0) && position.Contains(new Vector3(Input.mousePosition.x, Screen.height - Input.mousePosition.y, 0));
 
         public static void DrawTexture(Rect position, Texture image)
         {
@@ -109,10 +91,7 @@ namespace UnityEngine
 
     public static class Debug
     {
-        public static void Log(object message)
-        {
-            System.Console.WriteLine(message);
-        }
+        public static void Log(object message) => System.Console.WriteLine(message);
     }
 
     public static class Application
@@ -137,7 +116,7 @@ namespace UnityEngine
     {
         static readonly Dictionary<string, string> values = new Dictionary<string, string>();
 
-        public static string GetString(string key, string defaultValue) { return values.GetValueOrDefault(key, defaultValue); }
+        public static string GetString(string key, string defaultValue) => values.GetValueOrDefault(key, defaultValue);
         public static void SetString(string key, string value) { values[key] = value; }
     }
 

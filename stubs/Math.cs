@@ -8,19 +8,20 @@ namespace UnityEngine
         public float x, y, z;
 
         public Vector3(float x, float y, float z)
+
         {
-            this.x = x;
-            this.y = y;
-            this.z = z;
+
+            (this.x, this.y, this.z) = (x, y, z);
+
         }
 
-        public static Vector3 zero { get { return new Vector3(0, 0, 0); } }
-        public static Vector3 up { get { return new Vector3(0, 1, 0); } }
-        public static Vector3 forward { get { return new Vector3(0, 0, 1); } }
+        public static Vector3 zero => new Vector3(0, 0, 0);
+        public static Vector3 up => new Vector3(0, 1, 0);
+        public static Vector3 forward => new Vector3(0, 0, 1);
 
-        public static Vector3 operator +(Vector3 a, Vector3 b) { return new Vector3(a.x + b.x, a.y + b.y, a.z + b.z); }
-        public static Vector3 operator -(Vector3 a, Vector3 b) { return new Vector3(a.x - b.x, a.y - b.y, a.z - b.z); }
-        public static Vector3 operator *(Vector3 a, float d) { return new Vector3(a.x * d, a.y * d, a.z * d); }
+        public static Vector3 operator +(Vector3 a, Vector3 b) => new Vector3(a.x + b.x, a.y + b.y, a.z + b.z);
+        public static Vector3 operator -(Vector3 a, Vector3 b) => new Vector3(a.x - b.x, a.y - b.y, a.z - b.z);
+        public static Vector3 operator *(Vector3 a, float d) => new Vector3(a.x * d, a.y * d, a.z * d);
     }
 
     public struct Quaternion
@@ -28,25 +29,19 @@ namespace UnityEngine
         float x, y, z, w;
 
         Quaternion(float x, float y, float z, float w)
+
         {
-            this.x = x;
-            this.y = y;
-            this.z = z;
-            this.w = w;
+
+            (this.x, this.y, this.z, this.w) = (x, y, z, w);
+
         }
 
-        public static Quaternion identity { get { return new Quaternion(0, 0, 0, 1); } }
+        public static Quaternion identity => new Quaternion(0, 0, 0, 1);
 
         // Unity's order: z first, then x, then y.
-        public static Quaternion Euler(float x, float y, float z)
-        {
-            return Axis(0, y, 0) * Axis(x, 0, 0) * Axis(0, 0, z);
-        }
+        public static Quaternion Euler(float x, float y, float z) => Axis(0, y, 0) * Axis(x, 0, 0) * Axis(0, 0, z);
 
-        public static Quaternion Euler(Vector3 euler)
-        {
-            return Euler(euler.x, euler.y, euler.z);
-        }
+        public static Quaternion Euler(Vector3 euler) => Euler(euler.x, euler.y, euler.z);
 
         static Quaternion Axis(float x, float y, float z)
         {
@@ -73,10 +68,7 @@ namespace UnityEngine
             return d >= 360f ? d - 360f : d;
         }
 
-        public static Quaternion Inverse(Quaternion q)
-        {
-            return new Quaternion(-q.x, -q.y, -q.z, q.w);
-        }
+        public static Quaternion Inverse(Quaternion q) => new Quaternion(-q.x, -q.y, -q.z, q.w);
 
         public static Quaternion operator *(Quaternion a, Quaternion b)
         {
@@ -94,10 +86,7 @@ namespace UnityEngine
             return v + t * q.w + Cross(u, t);
         }
 
-        static Vector3 Cross(Vector3 a, Vector3 b)
-        {
-            return new Vector3(a.y * b.z - a.z * b.y, a.z * b.x - a.x * b.z, a.x * b.y - a.y * b.x);
-        }
+        static Vector3 Cross(Vector3 a, Vector3 b) => new Vector3(a.y * b.z - a.z * b.y, a.z * b.x - a.x * b.z, a.x * b.y - a.y * b.x);
     }
 
     public struct Color
@@ -105,14 +94,14 @@ namespace UnityEngine
         public float r, g, b, a;
 
         public Color(float r, float g, float b, float a)
+
         {
-            this.r = r;
-            this.g = g;
-            this.b = b;
-            this.a = a;
+
+            (this.r, this.g, this.b, this.a) = (r, g, b, a);
+
         }
 
-        public static Color white { get { return new Color(1, 1, 1, 1); } }
+        public static Color white => new Color(1, 1, 1, 1);
     }
 
     public struct Rect
@@ -120,17 +109,14 @@ namespace UnityEngine
         float x, y, width, height;
 
         public Rect(float x, float y, float width, float height)
+
         {
-            this.x = x;
-            this.y = y;
-            this.width = width;
-            this.height = height;
+
+            (this.x, this.y, this.width, this.height) = (x, y, width, height);
+
         }
 
-        public bool Contains(Vector3 point)
-        {
-            return point.x >= x && point.x < x + width && point.y >= y && point.y < y + height;
-        }
+        public bool Contains(Vector3 point) => point.x >= x && point.x < x + width && point.y >= y && point.y < y + height;
     }
 
     public struct Bounds
@@ -147,10 +133,7 @@ namespace UnityEngine
 
     public static class Mathf
     {
-        public static float Clamp(float value, float min, float max)
-        {
-            return Math.Clamp(value, min, max);
-        }
+        public static float Clamp(float value, float min, float max) => Math.Clamp(value, min, max);
     }
 
     public static class Random
@@ -163,10 +146,7 @@ namespace UnityEngine
             return min + (max - min) * random.Next(0x1000001) / 0x1000000;
         }
 
-        public static int Range(int min, int max)
-        {
-            return random.Next(min, max);
-        }
+        public static int Range(int min, int max) => random.Next(min, max);
     }
 
     public static class Time

@@ -30,10 +30,7 @@ namespace UnityEngine
             }
         }
 
-        public static implicit operator bool(Object o)
-        {
-            return (object)o != null && !o.destroyed;
-        }
+        public static implicit operator bool(Object o) => (object)o != null && !o.destroyed;
     }
 
     public enum SendMessageOptions { RequireReceiver, DontRequireReceiver }
@@ -54,8 +51,8 @@ namespace UnityEngine
             scene.Add(this);
         }
 
-        public Renderer renderer { get { return GetComponent<Renderer>(); } }
-        public Light light { get { return GetComponent<Light>(); } }
+        public Renderer renderer => GetComponent<Renderer>();
+        public Light light => GetComponent<Light>();
 
         public T AddComponent<T>() where T : Component, new()
         {
@@ -65,10 +62,7 @@ namespace UnityEngine
             return c;
         }
 
-        public T GetComponent<T>() where T : Component
-        {
-            return components.OfType<T>().FirstOrDefault();
-        }
+        public T GetComponent<T>() where T : Component => components.OfType<T>().FirstOrDefault();
 
         public T[] GetComponentsInChildren<T>() where T : Component
         {
@@ -77,15 +71,9 @@ namespace UnityEngine
                 .ToArray();
         }
 
-        public void SendMessage(string methodName, SendMessageOptions options)
-        {
-            Send(methodName, new object[0], options);
-        }
+        public void SendMessage(string methodName, SendMessageOptions options) => Send(methodName, new object[0], options);
 
-        public void SendMessage(string methodName, object value)
-        {
-            Send(methodName, new[] { value }, SendMessageOptions.RequireReceiver);
-        }
+        public void SendMessage(string methodName, object value) => Send(methodName, new[] { value }, SendMessageOptions.RequireReceiver);
 
         void Send(string methodName, object[] args, SendMessageOptions options)
         {
@@ -100,39 +88,27 @@ namespace UnityEngine
             }
         }
 
-        public static GameObject[] FindGameObjectsWithTag(string tag)
-        {
-            return scene.Where(g => g.tag == tag).ToArray();
-        }
+        public static GameObject[] FindGameObjectsWithTag(string tag) => scene.Where(g => g.tag == tag).ToArray();
     }
 
     public class Component : Object
     {
         public GameObject gameObject { get; internal set; }
-        public Transform transform { get { return gameObject.transform; } }
-        public Rigidbody rigidbody { get { return GetComponent<Rigidbody>(); } }
-        public Collider collider { get { return GetComponent<Collider>(); } }
+        public Transform transform => gameObject.transform;
+        public Rigidbody rigidbody => GetComponent<Rigidbody>();
+        public Collider collider => GetComponent<Collider>();
 
         public override string name
         {
-            get { return gameObject.name; }
-            set { gameObject.name = value; }
+            get => gameObject.name;
+            set => gameObject.name = value;
         }
 
-        public T GetComponent<T>() where T : Component
-        {
-            return gameObject.GetComponent<T>();
-        }
+        public T GetComponent<T>() where T : Component => gameObject.GetComponent<T>();
 
-        public T[] GetComponentsInChildren<T>() where T : Component
-        {
-            return gameObject.GetComponentsInChildren<T>();
-        }
+        public T[] GetComponentsInChildren<T>() where T : Component => gameObject.GetComponentsInChildren<T>();
 
-        public void SendMessage(string methodName, SendMessageOptions options)
-        {
-            gameObject.SendMessage(methodName, options);
-        }
+        public void SendMessage(string methodName, SendMessageOptions options) => gameObject.SendMessage(methodName, options);
     }
 
     public class Behaviour : Component
@@ -165,7 +141,7 @@ namespace UnityEngine
 
         public Transform parent
         {
-            get { return parentTransform; }
+            get => parentTransform;
             set
             {
                 Vector3 p = position;
@@ -178,21 +154,18 @@ namespace UnityEngine
 
         public Vector3 position
         {
-            get { return parent == null ? localPosition : parent.position + parent.rotation * localPosition; }
-            set { localPosition = parent == null ? value : Quaternion.Inverse(parent.rotation) * (value - parent.position); }
+            get => parent == null ? localPosition : parent.position + parent.rotation * localPosition;
+            set => localPosition = parent == null ? value : Quaternion.Inverse(parent.rotation) * (value - parent.position);
         }
 
         public Quaternion rotation
         {
-            get { return parent == null ? localRotation : parent.rotation * localRotation; }
-            set { localRotation = parent == null ? value : Quaternion.Inverse(parent.rotation) * value; }
+            get => parent == null ? localRotation : parent.rotation * localRotation;
+            set => localRotation = parent == null ? value : Quaternion.Inverse(parent.rotation) * value;
         }
 
-        public Vector3 forward { get { return rotation * Vector3.forward; } }
+        public Vector3 forward => rotation * Vector3.forward;
 
-        public Vector3 TransformDirection(Vector3 direction)
-        {
-            return rotation * direction;
-        }
+        public Vector3 TransformDirection(Vector3 direction) => rotation * direction;
     }
 }
