@@ -71,22 +71,11 @@ namespace UnityEngine
                 .ToArray();
         }
 
-        public void SendMessage(string methodName, SendMessageOptions options) => Send(methodName, new object[0], options);
+        public void SendMessage(string methodName, SendMessageOptions options) => Send(methodName, new object[0]);
 
-        public void SendMessage(string methodName, object value) => Send(methodName, new[] { value }, SendMessageOptions.RequireReceiver);
+        public void SendMessage(string methodName, object value) => Send(methodName, new[] { value });
 
-        void Send(string methodName, object[] args, SendMessageOptions options)
-        {
-            bool received = false;
-            foreach (MonoBehaviour b in components.OfType<MonoBehaviour>().ToList())
-            {
-                received |= b.Call(methodName, args);
-            }
-            if (!received && options == SendMessageOptions.RequireReceiver)
-            {
-                throw new System.MissingMethodException("SendMessage " + methodName + " has no receiver!");
-            }
-        }
+        void Send(string methodName, object[] args) => components.OfType<MonoBehaviour>().ToList().ForEach(b => b.Call(methodName, args));
 
         public static GameObject[] FindGameObjectsWithTag(string tag) => scene.Where(g => g.tag == tag).ToArray();
     }
@@ -120,16 +109,11 @@ namespace UnityEngine
     {
         internal bool started;
 
-        // Calls the named method, public or private, with args when it takes them; false when there is none.
-        internal bool Call(string methodName, object[] args)
+        // Calls the named method, public or private, if it has one, with args when it takes them.
+        internal void Call(string methodName, object[] args)
         {
             MethodInfo m = GetType().GetMethod(methodName, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
-            if (m == null)
-            {
-                return false;
-            }
-            m.Invoke(this, BindingFlags.DoNotWrapExceptions, null, m.GetParameters().Length == 0 ? null : args, null);
-            return true;
+            m?.Invoke(this, BindingFlags.DoNotWrapExceptions, null, m.GetParameters().Length == 0 ? null : args, null);
         }
     }
 

@@ -45,10 +45,10 @@ public class CommandTests : SceneTest
         Renderer ghost = With<Renderer>("ghost");
         ActivateLightFliker flicker = With<ActivateLightFliker>("flicker");
         flicker.gameObject.AddComponent<Light>();
-        Engine.Frame(0.1f);
+        Frames(1);
 
         Input.Press(0);
-        Engine.Frame(0.1f);
+        Frames(1);
 
         Assert.True(heal.Healed && door.rotated && lamp.lit);
         Assert.False(junk);
@@ -63,16 +63,16 @@ public class CommandTests : SceneTest
         target.AddComponent<cmdLightRoom>().affectedTag = "lamp";
         ActivateLight lamp = With<ActivateLight>("lamp");
         lamp.gameObject.AddComponent<Light>();
-        Engine.Frame(0.1f);
+        Frames(1);
 
         Input.Press(0);
-        Engine.Frame(0.1f);
+        Frames(1);
         Assert.False(lamp.lit);
 
         click.distance = 5;
         click.transform.rotation = Quaternion.Euler(0, 90, 0);
         Input.Press(0);
-        Engine.Frame(0.1f);
+        Frames(1);
         Assert.False(lamp.lit);
     }
 
@@ -87,7 +87,7 @@ public class CommandTests : SceneTest
         Renderer renderer = Painted(a);
         Painted(b);
         a.fadePercent = 0.5f;
-        Engine.Frame(0.1f);
+        Frames(1);
 
         Send(target, "HealTag");
         Assert.True(a.Healed && b.Healed);
@@ -113,7 +113,7 @@ public class CommandTests : SceneTest
         b.gameObject.AddComponent<Light>();
         light.intensity = 0;
         a.percentChange = 0.5f;
-        Engine.Frame(0.1f);
+        Frames(1);
 
         Send(target, "LightUp");
         Assert.True(a.lit && b.lit);
@@ -136,7 +136,7 @@ public class CommandTests : SceneTest
         ActivateRotation a = With<ActivateRotation>("a");
         ActivateRotation b = With<ActivateRotation>("b");
         a.rotatePercent = 0.5f;
-        Engine.Frame(0.1f);
+        Frames(1);
 
         Send(target, "Rotate");
         Assert.True(a.rotated && b.rotated);
@@ -157,7 +157,7 @@ public class CommandTests : SceneTest
         target.AddComponent<cmdDestroyObjects>().affectedTag = "junk";
         GameObject first = Tagged("junk");
         GameObject second = Tagged("junk");
-        Engine.Frame(0.1f);
+        Frames(1);
 
         Send(target, "Kill");
 
@@ -172,7 +172,7 @@ public class CommandTests : SceneTest
         target.AddComponent<cmdStopFlicker>().affectedTag = "lamp";
         ActivateLightFliker flicker = With<ActivateLightFliker>("lamp");
         Light light = flicker.gameObject.AddComponent<Light>();
-        Engine.Frame(0.1f);
+        Frames(1);
         light.enabled = false;
         light.intensity = 0.2f;
 
@@ -196,7 +196,7 @@ public class CommandTests : SceneTest
         bare.enabled = false;
         ActivateLightFliker flicker = With<ActivateLightFliker>("lamp");
         Light light = flicker.gameObject.AddComponent<Light>();
-        Engine.Frame(0.1f);
+        Frames(1);
         light.intensity = 0;
 
         Send(target, "HealTag");
@@ -215,7 +215,7 @@ public class CommandTests : SceneTest
         Renderer parent = With<Renderer>("ghost");
         Renderer child = Child(parent.gameObject, "child").AddComponent<Renderer>();
         child.enabled = false;
-        Engine.Frame(0.1f);
+        Frames(1);
 
         Send(target, "Visibility");
         Assert.False(parent.enabled);

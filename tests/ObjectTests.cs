@@ -1,3 +1,4 @@
+using System.IO;
 using UnityEngine;
 using Xunit;
 
@@ -18,7 +19,7 @@ public class ObjectTests : SceneTest
         bool lightOff = false, rendererOff = false;
         for (int i = 0; i < 30; i++)
         {
-            Engine.Frame(0.1f);
+            Frames(1);
             lightOff |= !light.enabled;
             rendererOff |= !renderer.enabled;
         }
@@ -29,11 +30,11 @@ public class ObjectTests : SceneTest
     public void DeadObjectIsRemovedAtItsNextUpdate()
     {
         ActivateDeath death = new GameObject("victim").AddComponent<ActivateDeath>();
-        Engine.Frame(0.1f);
+        Frames(1);
         Assert.True(death.gameObject);
 
         death.Dead = true;
-        Engine.Frame(0.1f);
+        Frames(1);
 
         Assert.False(death.gameObject);
     }
@@ -45,7 +46,7 @@ public class ObjectTests : SceneTest
         Renderer renderer = overlay.AddComponent<Renderer>();
         overlay.AddComponent<AlwaysRender>();
 
-        Engine.Frame(0.1f);
+        Frames(1);
 
         Assert.Equal(1000, renderer.sortingOrder);
     }
@@ -56,7 +57,13 @@ public class ObjectTests : SceneTest
         menu.StartButtonTexture = start;
         menu.ExitButtonTexture = exit;
         Input.mousePosition = new Vector3(30, Screen.height - 30, 0);
-        return Logged(() => { Input.Press(0); Engine.Frame(0.1f); });
+        TextWriter console = System.Console.Out;
+        StringWriter log = new StringWriter();
+        System.Console.SetOut(log);
+        Input.Press(0);
+        Frames(1);
+        System.Console.SetOut(console);
+        return log.ToString().Split('\n', System.StringSplitOptions.RemoveEmptyEntries | System.StringSplitOptions.TrimEntries);
     }
 
     [Fact]

@@ -31,7 +31,7 @@ public class PlayerTests : SceneTest
         GameObject floor = new GameObject("floor");
         floor.transform.position = new Vector3(0, -0.5f, 0);
         floor.AddComponent<BoxCollider>().size = new Vector3(20, 1, 20);
-        Engine.Frame(0.1f);
+        Frames(1);
         return player;
     }
 
@@ -50,7 +50,7 @@ public class PlayerTests : SceneTest
 
         Input.SetAxis("Mouse X", 90);
         Input.SetAxis("Mouse Y", -30);
-        Engine.Frame(0.1f);
+        Frames(1);
         Vector3 look = player.regularMainCamera.transform.forward;
         Assert.Equal(0.866f, look.x, 3);
         Assert.Equal(-0.5f, look.y, 3);
@@ -65,7 +65,7 @@ public class PlayerTests : SceneTest
 
         Input.SetAxis("Vertical", 0);
         Input.Press("Jump");
-        Engine.Frame(0.1f);
+        Frames(1);
         Assert.Equal("Stopped", headBob.state);
         Assert.Equal(player.jumpSpeed, player.rigidbody.velocity.y);
     }
@@ -91,11 +91,11 @@ public class PlayerTests : SceneTest
         PlayerController player = Unfrozen();
 
         Input.SetAxis("Mouse Y", -200);
-        Engine.Frame(0.1f);
+        Frames(1);
         Assert.Equal(-1f, player.regularMainCamera.transform.forward.y, 3);
 
         Input.SetAxis("Mouse Y", 400);
-        Engine.Frame(0.1f);
+        Frames(1);
         Assert.Equal(1f, player.regularMainCamera.transform.forward.y, 3);
     }
 
@@ -106,7 +106,7 @@ public class PlayerTests : SceneTest
         player.transform.position = new Vector3(0, 5, 0);
 
         Input.Press("Jump");
-        Engine.Frame(0.1f);
+        Frames(1);
 
         Assert.False(player.grounded);
         Assert.Equal(0f, player.rigidbody.velocity.y);
@@ -125,7 +125,7 @@ public class PlayerTests : SceneTest
         Assert.Equal(new[] { true, false, false }, CamerasOn(player));
 
         Input.Press(KeyCode.F10);
-        Engine.Frame(0.1f);
+        Frames(1);
 
         Assert.Equal(new[] { false, true, true }, CamerasOn(player));
         Assert.Equal("True", PlayerPrefs.GetString("riftEnabled", null));
@@ -139,7 +139,7 @@ public class PlayerTests : SceneTest
         player.transform.rotation = Quaternion.Euler(0, 45, 0);
 
         player.SendMessage("unfreezeRift", SendMessageOptions.RequireReceiver);
-        Engine.Frame(0.1f);
+        Frames(1);
 
         Assert.All(player.GetComponentsInChildren<OVRCamera>(), c => Assert.False(c.freezeRotation));
         Assert.False(player.isFrozen);
@@ -167,7 +167,7 @@ public class PlayerTests : SceneTest
         AudioClip step = new AudioClip(), scuff = new AudioClip();
         sound.stepSounds = new[] { step };
         sound.scuffSounds = new[] { scuff };
-        Engine.Frame(0.1f);
+        Frames(1);
 
         feet.SendMessage("Step", SendMessageOptions.RequireReceiver);
         feet.SendMessage("Scuff", SendMessageOptions.RequireReceiver);

@@ -1,4 +1,3 @@
-using System.IO;
 using UnityEngine;
 using Xunit;
 
@@ -36,21 +35,5 @@ public abstract class SceneTest
         child.transform.position = parent.transform.position;
         child.transform.parent = parent.transform;
         return child;
-    }
-
-    protected static string[] Logged(System.Action action)
-    {
-        TextWriter console = System.Console.Out;
-        StringWriter log = new StringWriter();
-        System.Console.SetOut(log);
-        try
-        {
-            action();
-        }
-        finally
-        {
-            System.Console.SetOut(console);
-        }
-        return log.ToString().Split('\n', System.StringSplitOptions.RemoveEmptyEntries | System.StringSplitOptions.TrimEntries);
     }
 }
