@@ -82,6 +82,7 @@ public class CommandTests : SceneTest
         GameObject target = new GameObject("switch");
         target.AddComponent<cmdHealRoom>().affectedTag = "a";
         target.AddComponent<HealRoom>().affectedTag = "b";
+        Tagged("a");
         ActivateHeal a = With<ActivateHeal>("a");
         ActivateHeal b = With<ActivateHeal>("b");
         Renderer renderer = Painted(a);
@@ -170,6 +171,8 @@ public class CommandTests : SceneTest
     {
         GameObject target = new GameObject("switch");
         target.AddComponent<cmdStopFlicker>().affectedTag = "lamp";
+        Light bare = With<Light>("lamp");
+        bare.enabled = false;
         ActivateLightFliker flicker = With<ActivateLightFliker>("lamp");
         Light light = flicker.gameObject.AddComponent<Light>();
         Frames(1);
@@ -179,31 +182,8 @@ public class CommandTests : SceneTest
         Send(target, "AdjutLights");
         Frames(50);
 
-        Assert.False(flicker.enabled);
+        Assert.False(flicker.enabled || bare.enabled);
         Assert.True(light.enabled);
-        Assert.Equal(1f, light.intensity);
-    }
-
-    [Fact]
-    public void CommandsSkipAnObjectLackingTheirComponent()
-    {
-        GameObject target = new GameObject("switch");
-        target.AddComponent<cmdHealRoom>().affectedTag = "heal";
-        target.AddComponent<cmdStopFlicker>().affectedTag = "lamp";
-        Tagged("heal");
-        ActivateHeal heal = With<ActivateHeal>("heal");
-        Light bare = With<Light>("lamp");
-        bare.enabled = false;
-        ActivateLightFliker flicker = With<ActivateLightFliker>("lamp");
-        Light light = flicker.gameObject.AddComponent<Light>();
-        Frames(1);
-        light.intensity = 0;
-
-        Send(target, "HealTag");
-        Send(target, "AdjutLights");
-
-        Assert.True(heal.Healed);
-        Assert.False(bare.enabled);
         Assert.Equal(1f, light.intensity);
     }
 
