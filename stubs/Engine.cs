@@ -117,7 +117,7 @@ namespace UnityEngine
         static readonly Dictionary<string, string> values = new Dictionary<string, string>();
 
         public static string GetString(string key, string defaultValue) => values.GetValueOrDefault(key, defaultValue);
-        public static void SetString(string key, string value) { values[key] = value; }
+        public static void SetString(string key, string value) => values[key] = value;
     }
 
     // The host's frame, which Unity's player loop would run.

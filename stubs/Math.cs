@@ -8,11 +8,8 @@ namespace UnityEngine
         public float x, y, z;
 
         public Vector3(float x, float y, float z)
-
         {
-
             (this.x, this.y, this.z) = (x, y, z);
-
         }
 
         public static Vector3 zero => new Vector3(0, 0, 0);
@@ -29,11 +26,8 @@ namespace UnityEngine
         float x, y, z, w;
 
         Quaternion(float x, float y, float z, float w)
-
         {
-
             (this.x, this.y, this.z, this.w) = (x, y, z, w);
-
         }
 
         public static Quaternion identity => new Quaternion(0, 0, 0, 1);
@@ -94,11 +88,8 @@ namespace UnityEngine
         public float r, g, b, a;
 
         public Color(float r, float g, float b, float a)
-
         {
-
             (this.r, this.g, this.b, this.a) = (r, g, b, a);
-
         }
 
         public static Color white => new Color(1, 1, 1, 1);
@@ -109,11 +100,8 @@ namespace UnityEngine
         float x, y, width, height;
 
         public Rect(float x, float y, float width, float height)
-
         {
-
             (this.x, this.y, this.width, this.height) = (x, y, width, height);
-
         }
 
         public bool Contains(Vector3 point) => point.x >= x && point.x < x + width && point.y >= y && point.y < y + height;
