@@ -29,7 +29,7 @@ public class MainMenu : MonoBehaviour
         }
         if (ExitButtonTexture)
         {
-            if (GUI.Button(new Rect(10, 10, 50, 50), ExitButtonTexture))
+            if (GUI.Button(new Rect(10, 70, 50, 50), ExitButtonTexture))
             {
                 Debug.Log("Clicked the exit button!");
             }

@@ -167,7 +167,11 @@ public class PlayerController : MonoBehaviour
             fadeColor.a = 1 - (curFade / fadeDuration);
             GUI.color = fadeColor;
             GUI.DrawTexture(new Rect(0, 0, Screen.width, Screen.height), t);
-            curFade += Time.deltaTime;
+            // OnGUI runs for several events a frame; time is added once, at the repaint.
+            if (Event.current.type == EventType.Repaint)
+            {
+                curFade += Time.deltaTime;
+            }
         }
     }
 }

@@ -34,7 +34,11 @@ public class newLevelOnTrigger : MonoBehaviour
             GUI.color = fadeColor;
             GUI.DrawTexture(new Rect(0, 0, Screen.width, Screen.height), t);
             Debug.Log("Should be drawing fade");
-            curFade += Time.deltaTime;
+            // OnGUI runs for several events a frame; time is added once, at the repaint.
+            if (Event.current.type == EventType.Repaint)
+            {
+                curFade += Time.deltaTime;
+            }
 
             // The level loads only after the overlay has reached full opacity.
             if (curFade >= fadeDuration)

@@ -78,11 +78,19 @@ namespace UnityEngine
         static float Get(Vector3 v, int axis) => axis == 0 ? v.x : axis == 1 ? v.y : v.z;
     }
 
+    public enum EventType { MouseDown, Repaint, Layout }
+
+    public class Event
+    {
+        public static Event current;
+        public EventType type;
+    }
+
     public static class GUI
     {
         public static Color color;
 
-        public static bool Button(Rect position, Texture image) => Input.GetMouseButtonDown(0) && position.Contains(new Vector3(Input.mousePosition.x, Screen.height - Input.mousePosition.y, 0));
+        public static bool Button(Rect position, Texture image) => Event.current.type == EventType.MouseDown && position.Contains(new Vector3(Input.mousePosition.x, Screen.height - Input.mousePosition.y, 0));
 
         public static void DrawTexture(Rect position, Texture image)
         {
@@ -133,14 +141,22 @@ namespace UnityEngine
                 b.started = true;
                 b.Call("Start", null);
             }
-            foreach (string message in new[] { "Update", "OnGUI" })
+            Send(behaviours, "Update");
+            // OnGUI runs once for each event of the frame: a layout, a click if there was one, a repaint.
+            foreach (EventType type in new[] { EventType.Layout, EventType.MouseDown, EventType.Repaint })
             {
-                foreach (MonoBehaviour b in behaviours)
-                {
-                    if (b && b.enabled) b.Call(message, null);
-                }
+                Event.current = new Event { type = type };
+                if (type != EventType.MouseDown || Input.GetMouseButtonDown(0)) Send(behaviours, "OnGUI");
             }
             Input.EndFrame();
+        }
+
+        static void Send(List<MonoBehaviour> behaviours, string message)
+        {
+            foreach (MonoBehaviour b in behaviours)
+            {
+                if (b && b.enabled) b.Call(message, null);
+            }
         }
     }
 }

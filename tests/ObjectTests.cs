@@ -51,12 +51,13 @@ public class ObjectTests : SceneTest
         Assert.Equal(1000, renderer.sortingOrder);
     }
 
-    static string[] ClickMenu(Texture start, Texture exit)
+    static string[] ClickMenu(Texture start, Texture exit, float y)
     {
+        Application.LoadLevel("");
         MainMenu menu = new GameObject("menu").AddComponent<MainMenu>();
         menu.StartButtonTexture = start;
         menu.ExitButtonTexture = exit;
-        Input.mousePosition = new Vector3(30, Screen.height - 30, 0);
+        Input.mousePosition = new Vector3(30, Screen.height - y, 0);
         TextWriter console = System.Console.Out;
         StringWriter log = new StringWriter();
         System.Console.SetOut(log);
@@ -69,14 +70,15 @@ public class ObjectTests : SceneTest
     [Fact]
     public void MainMenuButtonsLogTheirClick()
     {
-        Assert.Equal(new[] { "Clicked the start button!", "Clicked the exit button!" },
-            ClickMenu(new Texture2D(50, 50), new Texture2D(50, 50)));
+        Texture start = new Texture2D(50, 50), exit = new Texture2D(50, 50);
+        Assert.Equal(new[] { "Clicked the start button!" }, ClickMenu(start, exit, 30));
+        Assert.Equal(new[] { "Clicked the exit button!" }, ClickMenu(start, exit, 90));
     }
 
     [Fact]
     public void MainMenuWithoutTexturesShowsNoButton()
     {
-        Assert.Empty(ClickMenu(null, null));
+        Assert.Empty(ClickMenu(null, null, 30));
     }
 
     [Fact]
