@@ -24,7 +24,6 @@ static class Example
     static void Main()
     {
         GameObject player = Make("Player", 1, 0);
-        player.layer = 2;
         player.AddComponent<Rigidbody>();
         BoxCollider body = player.AddComponent<BoxCollider>();
         body.size = new Vector3(1, 2, 1);

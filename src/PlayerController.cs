@@ -79,9 +79,10 @@ public class PlayerController : MonoBehaviour
             grounded = false;
 
             Bounds bounds = collider.bounds;
-            // The capsule runs from the collider centre to 0.01 below its bottom with radius 0.25;
-            // any overlap counts as grounded.
-            if (Physics.CheckCapsule(bounds.center, new Vector3(collider.bounds.center.x,collider.bounds.min.y - 0.01f,collider.bounds.center.z), 0.25f))
+            // A sphere of radius 0.25 sweeps from the collider centre to 0.01 below its bottom; a cast
+            // skips what the sphere overlaps at its start, so the player's own collider never counts.
+            RaycastHit hit;
+            if (Physics.SphereCast(bounds.center, 0.25f, Vector3.down, out hit, bounds.center.y - bounds.min.y + 0.01f))
             {
                 grounded = true;
             }

@@ -67,12 +67,18 @@ namespace UnityEngine
             return hit.collider != null;
         }
 
-        public static bool CheckCapsule(Vector3 start, Vector3 end, float radius)
+        // A sphere swept from origin along direction: a collider box that the sphere meets at its start is not hit.
+        public static bool SphereCast(Vector3 origin, float radius, Vector3 direction, out RaycastHit hit, float distance)
         {
-            return Colliders().Any(c =>
-                Enumerable.Range(0, 3).All(axis =>
-                    Get(c.bounds.min, axis) <= System.Math.Max(Get(start, axis), Get(end, axis)) + radius &&
-                    Get(c.bounds.max, axis) >= System.Math.Min(Get(start, axis), Get(end, axis)) - radius));
+            hit = new RaycastHit { collider = Colliders().FirstOrDefault(c => Meets(c, origin, origin + direction * distance, radius) && !Meets(c, origin, origin, radius)) };
+            return hit.collider != null;
+        }
+
+        static bool Meets(Collider c, Vector3 start, Vector3 end, float radius)
+        {
+            return Enumerable.Range(0, 3).All(axis =>
+                Get(c.bounds.min, axis) <= System.Math.Max(Get(start, axis), Get(end, axis)) + radius &&
+                Get(c.bounds.max, axis) >= System.Math.Min(Get(start, axis), Get(end, axis)) - radius);
         }
 
         static float Get(Vector3 v, int axis) => axis == 0 ? v.x : axis == 1 ? v.y : v.z;

@@ -12,7 +12,7 @@ public class PlayerTests : SceneTest
         {
             Input.SetAxis(axis, 0);
         }
-        GameObject body = new GameObject("Player") { layer = 2 };
+        GameObject body = new GameObject("Player");
         body.transform.position = new Vector3(0, 1, 0);
         body.AddComponent<Rigidbody>();
         body.AddComponent<BoxCollider>().size = new Vector3(1, 2, 1);
