@@ -30,9 +30,9 @@ public class HealRoom : MonoBehaviour
 		foreach (GameObject changingObject in changingObjects)
 		{
 			// Each tagged object needs ActivateHeal.
-			ActivateHeal rotation = changingObject.GetComponent<ActivateHeal>();
+			ActivateHeal activateHeal = changingObject.GetComponent<ActivateHeal>();
 			
-			rotation.Healed = true;
+			activateHeal.Healed = true;
 		}
 	}
 }

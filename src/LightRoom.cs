@@ -26,9 +26,9 @@ public class LightRoom : MonoBehaviour
 		{
 
 			// Each tagged object needs ActivateLight.
-			ActivateLight rotation = changingObject.GetComponent<ActivateLight>();
+			ActivateLight activateLight = changingObject.GetComponent<ActivateLight>();
 
-			rotation.lit = true;
+			activateLight.lit = true;
 		}
 	}
 }

@@ -30,8 +30,8 @@ public class cmdHealRoom : MonoBehaviour {
             // skipped, so the others still heal.
             try
             {
-                ActivateHeal m = o.GetComponent<ActivateHeal>();
-                m.Healed = true;
+                ActivateHeal activateHeal = o.GetComponent<ActivateHeal>();
+                activateHeal.Healed = true;
             }
             catch (System.Exception)
             {

@@ -26,8 +26,8 @@ public class cmdLightRoom : MonoBehaviour {
     {
         foreach (GameObject o in changingObjects)
         {
-            ActivateLight m = o.GetComponent<ActivateLight>();
-            m.lit = true;
+            ActivateLight activateLight = o.GetComponent<ActivateLight>();
+            activateLight.lit = true;
         }
     }
 

@@ -27,8 +27,8 @@ public class cmdRotateObjects : MonoBehaviour {
     {
         foreach (GameObject o in changingObjects)
         {
-            ActivateRotation m = o.GetComponent<ActivateRotation>();
-            m.rotated = true;
+            ActivateRotation activateRotation = o.GetComponent<ActivateRotation>();
+            activateRotation.rotated = true;
         }
     }
 }
