@@ -4,7 +4,7 @@ public class ActivateRendererFlicker : MonoBehaviour
 {
 	private float Duration;
 	private float subDuration;
-	private bool lightFlikering;
+	private bool flickering;
 	private float count;
 	private float flikerCount;
 	// Use this for initialization
@@ -17,7 +17,7 @@ public class ActivateRendererFlicker : MonoBehaviour
 	// Update is called once per frame
 	void Update()
 	{
-		if (lightFlikering)
+		if (flickering)
 		{
 			// Toggles visibility every frame while flickering, so the flicker rate follows the
 			// frame rate.
@@ -26,7 +26,7 @@ public class ActivateRendererFlicker : MonoBehaviour
 		
 		if (count > Duration)
 		{
-			lightFlikering =!lightFlikering;
+			flickering =!flickering;
 			Start();
 		}
 		count += Time.deltaTime;
