@@ -17,7 +17,7 @@ public class ActivateLight : MonoBehaviour
 		{
 			// Ramps intensity by percentChange per second, clamped to 0..1; the default 0.3 takes
 			// about 3.3 seconds.
-			gameObject.light.intensity += percentChange * 1f * Time.deltaTime;
+			gameObject.light.intensity += percentChange * Time.deltaTime;
 			if (gameObject.light.intensity > 1f)
 			{
 				gameObject.light.intensity = 1f;
@@ -25,7 +25,7 @@ public class ActivateLight : MonoBehaviour
 		}
 		else if (!lit && gameObject.light.intensity > 0f)
 		{
-			gameObject.light.intensity -= percentChange * 1f * Time.deltaTime;
+			gameObject.light.intensity -= percentChange * Time.deltaTime;
 			if (gameObject.light.intensity < 0f)
 			{
 				gameObject.light.intensity = 0f;
