@@ -9,7 +9,7 @@ public class ActivateHeal : MonoBehaviour
 	// Use this for initialization
 	void Start()
 	{
-		alphaColor = new Color(1f, 1f, 1f, 1f);
+		alphaColor = Color.white;
 
 	}
 	
